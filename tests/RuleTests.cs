@@ -44,6 +44,28 @@ namespace Sensor.Tests
             }
         }
 
+        private class CountedAction : INoArgumentAction
+        {
+            public int Count;
+
+            public void Execute()
+            {
+                Count++;
+            }
+        }
+
+        [Fact]
+        public void ClickGestureFiresOnceWhileThePoseIsHeld()
+        {
+            CountedAction action = new CountedAction();
+            OneHandStretchedAndFingersPointingDownGesture gesture = new OneHandStretchedAndFingersPointingDownGesture(new Recording(), action, JointID.HandLeft);
+            JointsCollection js = Recording.Joints("ShoulderCenter 0 0.4 5 HandLeft -0.2 0 0.5 WristLeft -0.2 0.1 0.6");
+
+            Assert.True(gesture.HandleMoveEvent(js));
+            Assert.True(gesture.HandleMoveEvent(js));
+            Assert.Equal(1, action.Count);
+        }
+
         [Fact]
         public void StretchedOutMeasuresTheHandInFrontOfTheShoulderCenter()
         {

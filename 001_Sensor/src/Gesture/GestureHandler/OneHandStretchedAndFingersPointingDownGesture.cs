@@ -14,7 +14,7 @@ namespace Sensor.Gesture.GestureHandler
     public class OneHandStretchedAndFingersPointingDownGesture : IGestureHandler
     {
         /// <summary>
-        /// Neither constant is read in the shown code.
+        /// s_maximum_wrist_to_hand_distance is not read in the shown code.
         /// </summary>
         private const double s_maximum_wrist_to_hand_distance = 0.05;
         private const int s_minimum_second_between_clicks = 5;
@@ -22,6 +22,7 @@ namespace Sensor.Gesture.GestureHandler
         private sensor.IStatus m_status;
         private INoArgumentAction m_action;
         private JointID m_hand;
+        private DateTime m_last_click = DateTime.MinValue;
 
         public OneHandStretchedAndFingersPointingDownGesture(sensor.IStatus status, INoArgumentAction action, JointID hand)
         {
@@ -32,10 +33,14 @@ namespace Sensor.Gesture.GestureHandler
 
         public bool HandleMoveEvent(JointsCollection js)
         {
-            // Execute runs on every event that passes, so holding the pose repeats the action.
+            // Holding the pose repeats the action at most once per s_minimum_second_between_clicks.
             if (!CanHandleEvent(js))
                 return false;
 
+            if (DateTime.Now - m_last_click < TimeSpan.FromSeconds(s_minimum_second_between_clicks))
+                return true;
+
+            m_last_click = DateTime.Now;
             m_action.Execute();
 
             return true;
