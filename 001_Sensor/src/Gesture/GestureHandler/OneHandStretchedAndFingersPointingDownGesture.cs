@@ -37,10 +37,10 @@ namespace Sensor.Gesture.GestureHandler
             if (!CanHandleEvent(js))
                 return false;
 
-            if (DateTime.Now - m_last_click < TimeSpan.FromSeconds(s_minimum_second_between_clicks))
+            if (DateTime.UtcNow - m_last_click < TimeSpan.FromSeconds(s_minimum_second_between_clicks))
                 return true;
 
-            m_last_click = DateTime.Now;
+            m_last_click = DateTime.UtcNow;
             m_action.Execute();
 
             return true;
