@@ -15,7 +15,7 @@ namespace Sensor
     {
         private const double s_screen_width = 1920;
         private const double s_screen_height = 1080;
-        private const int s_maximum_step = 40;
+        internal const int s_maximum_step = 40;
 
         private Runtime m_runtime;
 

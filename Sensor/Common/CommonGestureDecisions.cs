@@ -12,8 +12,8 @@ namespace Sensor.Common
         /// Full needs 4000, partial 3000; partial must stay below full so that control can be held
         /// after it starts.
         /// </summary>
-        private const double s_stretched_full = 400 * 10.0;
-        private const double s_stretched_partial = 300 * 10.0;
+        private const double s_stretched_full = 4000.0;
+        private const double s_stretched_partial = 3000.0;
 
         public static bool StretchedOutFully(JointsCollection js, JointID joint)
         {

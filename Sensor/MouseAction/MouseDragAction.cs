@@ -15,8 +15,8 @@ namespace Sensor.MouseAction
 
         public MouseDragAction(ITransform transform, MouseButton button)
         {
-            // Creates its own move action with 40 as the second argument.
-            m_mouse_movement_action = new MouseMoveAction(transform, 40);
+            // Creates its own move action, with the pointer's largest step.
+            m_mouse_movement_action = new MouseMoveAction(transform, Main.s_maximum_step);
             m_button = button;
             m_first_time = true;
         }

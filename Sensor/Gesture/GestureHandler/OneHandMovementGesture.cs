@@ -1,5 +1,5 @@
 using System;
-using System.Linq; using Sensor.Gesture.Common;
+using Sensor.Gesture.Common;
 using System.Windows;
 using Microsoft.Research.Kinect.Nui;
 using Sensor.MouseAction;
@@ -17,7 +17,7 @@ namespace Sensor.Gesture.GestureHandler
         private IMouseMoveAction m_mouse_move_action;
         private JointID m_hand;
 
-        public OneHandMovementGesture(sensor.IStatus status, Microsoft.Research.Kinect.Nui.JointID joint, IMouseMoveAction movement_action)
+        public OneHandMovementGesture(sensor.IStatus status, JointID joint, IMouseMoveAction movement_action)
         {
             m_status = status;
             m_mouse_move_action = movement_action;

@@ -1,5 +1,5 @@
 using System;
-using System.Linq; using Sensor.Gesture.Common;
+using Sensor.Gesture.Common;
 using System.Windows;
 using Microsoft.Research.Kinect.Nui;
 using Sensor.MouseAction;
@@ -14,7 +14,7 @@ namespace Sensor.Gesture.GestureHandler
     public class OneHandStretchedAndFingersPointingDownGesture : IGestureHandler
     {
         /// <summary>
-        /// s_maximum_wrist_to_hand_distance is not read in the shown code.
+        /// s_maximum_wrist_to_hand_distance is not read.
         /// </summary>
         private const double s_maximum_wrist_to_hand_distance = 0.05;
         private const int s_minimum_second_between_clicks = 5;
